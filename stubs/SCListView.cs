@@ -143,9 +143,12 @@ namespace Siemens.SAF.Controls
             NewElementAddedCommand?.Execute(row);
         }
 
+        private FrameworkElement FindCell(ISCListViewRowItemChanged row, string fieldName) =>
+            _cells.TryGetValue(Tuple.Create((object)row, fieldName), out FrameworkElement cell) ? cell : null;
+
         private void OnSelectDropDownListIndexChanged(SCListViewDropDownListElementIndexInfo info)
         {
-            if (info != null && _cells.TryGetValue(Tuple.Create((object)info.ListViewRowItemChangedInterface, info.ColumnFieldName), out FrameworkElement cell) && cell is ComboBox comboBox)
+            if (info != null && FindCell(info.ListViewRowItemChangedInterface, info.ColumnFieldName) is ComboBox comboBox)
             {
                 _applyingViewModelValue = true;
                 comboBox.SelectedIndex = info.DropDownIndex;
@@ -155,7 +158,7 @@ namespace Siemens.SAF.Controls
 
         private void OnContentTextBoxChanged(SCListViewTextBoxContentInfo info)
         {
-            if (info != null && _cells.TryGetValue(Tuple.Create((object)info.ListViewRowItemChangedInterface, info.ColumnFieldName), out FrameworkElement cell) && cell is TextBox textBox)
+            if (info != null && FindCell(info.ListViewRowItemChangedInterface, info.ColumnFieldName) is TextBox textBox)
             {
                 textBox.Text = info.TextContent;
             }

@@ -98,7 +98,7 @@ namespace Siemens.VirtualPlatform.Middleware.Interfaces.Internal
         /// </summary>
         public bool SetArrayValue<T>(IVMxIOOAElementIdentity identity, T[] value)
         {
-            if (value == null || !TryRead(identity, out object current) || !(current is T[]))
+            if (!TryRead(identity, out object current) || !(current is T[]))
             {
                 return false;
             }
