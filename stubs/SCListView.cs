@@ -132,14 +132,14 @@ namespace Siemens.SAF.Controls
                 return;
             }
 
-            var key = Tuple.Create((object)row, (string)cell.Tag);
-            if (_cells.TryGetValue(key, out FrameworkElement known) && known == cell)
+            string fieldName = (string)cell.Tag;
+            if (FindCell(row, fieldName) == cell)
             {
                 return;
             }
 
-            _cells[key] = cell;
-            row.ColumnFieldName = (string)cell.Tag;
+            _cells[Tuple.Create((object)row, fieldName)] = cell;
+            row.ColumnFieldName = fieldName;
             NewElementAddedCommand?.Execute(row);
         }
 
