@@ -110,7 +110,8 @@ namespace Siemens.VirtualPlatform.Middleware.VMxMechanicsViewlet
             var idMechanicsDirectionInversions = this._oaStation.ReadIdentityIgnoreVisibility("Mechanics.DirectionInversions");
             var idServoBrakeStates = this._oaStation.ReadIdentityIgnoreVisibility("DRV.ServoBrakeStates");
             // All eleven identities must resolve or none are kept; a partial set would let some
-            // Read and Set calls work while others silently fail their null check.
+            // Read and Set calls work while others silently fail their null check. The station
+            // is finalized again, so its job list does not stay open.
             if (!idNumberOfServos.Succeeded
                 || !idServoNames.Succeeded
                 || !idServoAddresses.Succeeded
@@ -124,6 +125,7 @@ namespace Siemens.VirtualPlatform.Middleware.VMxMechanicsViewlet
                 || !idServoBrakeStates.Succeeded)
             {
                 VCTracer.Trace(SLBTraceLevelProvider.Err(), "Get indentities failed!");
+                this._oaStation.Finalize();
                 return false;
             }
 

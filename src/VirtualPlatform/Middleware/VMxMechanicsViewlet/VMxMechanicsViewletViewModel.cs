@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using System.Collections.ObjectModel;
@@ -187,12 +188,16 @@ namespace Siemens.VirtualPlatform.Middleware.VMxMechanicsViewlet
         }
         /// <summary>
         /// The local data is cleared even when the station is unavailable, so stale rows never
-        /// survive a reset or boot.
+        /// survive a reset or boot. Like the load, the clearing runs on the dispatcher thread,
+        /// because the list view binds to the collection.
         /// </summary>
         private void Unload()
         {
-            ResetParameters();
-            ClearLists();
+            _dispatcher.Invoke(() =>
+            {
+                ResetParameters();
+                ClearLists();
+            });
             if (_oaStation == null)
             {
                 VCTracer.Trace(SLBTraceLevelProvider.Err(), "Can't access oa station!");
@@ -350,9 +355,9 @@ namespace Siemens.VirtualPlatform.Middleware.VMxMechanicsViewlet
                 {
                     for (int colIndex = 0; colIndex < _axisNames.Length; colIndex++)
                     {
-                        // The search stops once either address array is shorter than the index in
-                        // use.
-                        if (rowIndex >= _servoAddresses.Length || colIndex >= _axisAddresses.Length)
+                        // The search stops once either address array, or the servo names, is
+                        // shorter than the index in use.
+                        if (rowIndex >= _servoAddresses.Length || colIndex >= _axisAddresses.Length || rowIndex >= _servoNames.Length)
                         {
                             VCTracer.Trace(SLBTraceLevelProvider.Err(), "Can't access values!");
                             break;
@@ -504,6 +509,18 @@ namespace Siemens.VirtualPlatform.Middleware.VMxMechanicsViewlet
                 _listChanged.Clear();
             }
         }
+        /// <summary>
+        /// Puts one cell's edit back to the value read, and drops its column from the pending list
+        /// once no row of it differs from the values read.
+        /// </summary>
+        private void RestoreReadValue<T>(string columnName, List<T> edits, T[] read, int row)
+        {
+            edits[row] = read[row];
+            if (edits.SequenceEqual(read.Take(edits.Count)))
+            {
+                _listChanged.Remove(columnName);
+            }
+        }
         #endregion
 
 
@@ -557,11 +574,11 @@ namespace Siemens.VirtualPlatform.Middleware.VMxMechanicsViewlet
                                 if (Int32.TryParse(textBoxValue.TextContent, out int axisGearNumerator))
                                 {
                                     // If the parsed value equals the value read from the control,
-                                    // `continue` moves on to the next row and nothing is recorded
-                                    // for this edit. An earlier differing entry for this cell
-                                    // stays in the edit list and the pending list.
+                                    // the cell's edit goes back to that value, and the column
+                                    // stays pending only while another row of it differs.
                                     if (_mechanicsGearNumerators[row] == axisGearNumerator)
                                     {
+                                        RestoreReadValue(textBoxValue.ColumnFieldName, _listMechanicsGearNumerators, _mechanicsGearNumerators, row);
                                         continue;
                                     }
 
@@ -589,6 +606,7 @@ namespace Siemens.VirtualPlatform.Middleware.VMxMechanicsViewlet
                                 {
                                     if (_mechanicsGearDenominators[row] == axisGearDenominator)
                                     {
+                                        RestoreReadValue(textBoxValue.ColumnFieldName, _listMechanicsGearDenominators, _mechanicsGearDenominators, row);
                                         continue;
                                     }
 
@@ -614,6 +632,7 @@ namespace Siemens.VirtualPlatform.Middleware.VMxMechanicsViewlet
                                 {
                                     if (_mechanicsLeadscrewPitches[row] == leadscrewPitch)
                                     {
+                                        RestoreReadValue(textBoxValue.ColumnFieldName, _listMechanicsLeadscrewPitches, _mechanicsLeadscrewPitches, row);
                                         continue;
                                     }
 
@@ -899,11 +918,12 @@ namespace Siemens.VirtualPlatform.Middleware.VMxMechanicsViewlet
                                 // The combo box index is zero based while the control stores axis
                                 // types from 1, so index 0 is stored as 1. This mirrors the load
                                 // step, which subtracts 1. If the chosen value equals the value
-                                // read from the control, `continue` moves on to the next row,
-                                // nothing is recorded for this edit, and the loop ends with no
-                                // later row matching.
+                                // read from the control, the cell's edit goes back to that value,
+                                // and the column stays pending only while another row of it
+                                // differs.
                                 if (_mechanicsAxisTypes[row] == (newDropDownList.DropDownIndex + 1))
                                 {
+                                    RestoreReadValue(newDropDownList.ColumnFieldName, _listMechanicsAxisTypes, _mechanicsAxisTypes, row);
                                     continue;
                                 }
 
@@ -920,6 +940,7 @@ namespace Siemens.VirtualPlatform.Middleware.VMxMechanicsViewlet
                                 // raw value as the index.
                                 if (_mechanicsDirectionInversions[row] == newDropDownList.DropDownIndex)
                                 {
+                                    RestoreReadValue(newDropDownList.ColumnFieldName, _listMechanicsDirectionInversions, _mechanicsDirectionInversions, row);
                                     continue;
                                 }
 
@@ -935,6 +956,7 @@ namespace Siemens.VirtualPlatform.Middleware.VMxMechanicsViewlet
                                 // box index 2 is stored as 3.
                                 if (_servoBrakeStates[row] == (newDropDownList.DropDownIndex + 1))
                                 {
+                                    RestoreReadValue(newDropDownList.ColumnFieldName, _listServoBrakeStates, _servoBrakeStates, row);
                                     continue;
                                 }
 
