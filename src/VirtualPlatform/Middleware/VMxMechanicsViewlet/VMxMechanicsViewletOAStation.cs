@@ -60,12 +60,12 @@ namespace Siemens.VirtualPlatform.Middleware.VMxMechanicsViewlet
         /// <summary>
         /// Gets OA job list name.
         /// </summary>
-        public string JobListName => "VMxMechanicsViewletJobList";
+        public string JobListName => VMxMechanicsViewletDefinitions.VMxMechanicsViewletJobListName;
 
         /// <summary>
         /// Gets OA job list byte size.
         /// </summary>
-        public UInt64 JobListByteSize => 4096;
+        public UInt64 JobListByteSize => VMxMechanicsViewletDefinitions.VMxMechanicsViewletJobListByteSize;
 
         /// <summary>
         /// Initialized an access to OA station.
@@ -98,17 +98,17 @@ namespace Siemens.VirtualPlatform.Middleware.VMxMechanicsViewlet
             // Resolve every data-station element before touching any field, so a failed lookup
             // leaves the cached identities exactly as they were and IsOAAccessInitialized stays
             // false.
-            var idNumberOfServos = this._oaStation.ReadIdentityIgnoreVisibility("DRV.NumberOfServos");
-            var idServoNames = this._oaStation.ReadIdentityIgnoreVisibility("DRV.ServoNames");
-            var idServoAddresses = this._oaStation.ReadIdentityIgnoreVisibility("DRV.ServoAddresses");
+            var idNumberOfServos = this._oaStation.ReadIdentityIgnoreVisibility(VMxMechanicsViewletDefinitions.OASymbolNameNumberOfServos);
+            var idServoNames = this._oaStation.ReadIdentityIgnoreVisibility(VMxMechanicsViewletDefinitions.OASymbolNameServoNames);
+            var idServoAddresses = this._oaStation.ReadIdentityIgnoreVisibility(VMxMechanicsViewletDefinitions.OASymbolNameServoAddresses);
             var idAxisNames = this._oaStation.ReadIdentityIgnoreVisibility("NCK.AxisNames");
             var idAxisAddresses = this._oaStation.ReadIdentityIgnoreVisibility("NCK.AxisAddresses");
-            var idMechanicsAxisTypes = this._oaStation.ReadIdentityIgnoreVisibility("Mechanics.AxisTypes");
-            var idMechanicsGearNumerators = this._oaStation.ReadIdentityIgnoreVisibility("Mechanics.GearNumerators");
-            var idMechanicsGearDenominators = this._oaStation.ReadIdentityIgnoreVisibility("Mechanics.GearDenominators");
-            var idMechanicsLeadscrewPitches = this._oaStation.ReadIdentityIgnoreVisibility("Mechanics.LeadscrewPitches");
-            var idMechanicsDirectionInversions = this._oaStation.ReadIdentityIgnoreVisibility("Mechanics.DirectionInversions");
-            var idServoBrakeStates = this._oaStation.ReadIdentityIgnoreVisibility("DRV.ServoBrakeStates");
+            var idMechanicsAxisTypes = this._oaStation.ReadIdentityIgnoreVisibility(VMxMechanicsViewletDefinitions.OASymbolNameMechanicsAxisTypes);
+            var idMechanicsGearNumerators = this._oaStation.ReadIdentityIgnoreVisibility(VMxMechanicsViewletDefinitions.OASymbolNameMechanicsGearNumerators);
+            var idMechanicsGearDenominators = this._oaStation.ReadIdentityIgnoreVisibility(VMxMechanicsViewletDefinitions.OASymbolNameMechanicsGearDenominators);
+            var idMechanicsLeadscrewPitches = this._oaStation.ReadIdentityIgnoreVisibility(VMxMechanicsViewletDefinitions.OASymbolNameMechanicsLeadscrewPitches);
+            var idMechanicsDirectionInversions = this._oaStation.ReadIdentityIgnoreVisibility(VMxMechanicsViewletDefinitions.OASymbolNameMechanicsDirectionInversions);
+            var idServoBrakeStates = this._oaStation.ReadIdentityIgnoreVisibility(VMxMechanicsViewletDefinitions.OASymbolNameServoBrakeStates);
             // All eleven identities must resolve or none are kept; a partial set would let some
             // Read and Set calls work while others silently fail their null check. The station
             // is finalized again, so its job list does not stay open.
@@ -418,7 +418,7 @@ namespace Siemens.VirtualPlatform.Middleware.VMxMechanicsViewlet
             // Null data is rejected before anything is written to the station.
             if (data == null)
             {
-                VCTracer.Trace(SLBTraceLevelProvider.Err(), $"Invaild data of {"Mechanics.AxisTypes"}!");
+                VCTracer.Trace(SLBTraceLevelProvider.Err(), $"Invaild data of {VMxMechanicsViewletDefinitions.OASymbolNameMechanicsAxisTypes}!");
                 return false;
             }
 
@@ -426,7 +426,7 @@ namespace Siemens.VirtualPlatform.Middleware.VMxMechanicsViewlet
             // count. Any rejection comes only from the station itself.
             if (!this._oaStation.SetArrayValue<int>(this._idMechanicsAxisTypes, data))
             {
-                VCTracer.Trace(SLBTraceLevelProvider.Err(), $"Can't update {"Mechanics.AxisTypes"}!");
+                VCTracer.Trace(SLBTraceLevelProvider.Err(), $"Can't update {VMxMechanicsViewletDefinitions.OASymbolNameMechanicsAxisTypes}!");
                 return false;
             }
 
@@ -451,13 +451,13 @@ namespace Siemens.VirtualPlatform.Middleware.VMxMechanicsViewlet
 
             if (data == null)
             {
-                VCTracer.Trace(SLBTraceLevelProvider.Err(), $"Invaild data of {"Mechanics.GearNumerators"}!");
+                VCTracer.Trace(SLBTraceLevelProvider.Err(), $"Invaild data of {VMxMechanicsViewletDefinitions.OASymbolNameMechanicsGearNumerators}!");
                 return false;
             }
 
             if (!this._oaStation.SetArrayValue<int>(this._idMechanicsGearNumerators, data))
             {
-                VCTracer.Trace(SLBTraceLevelProvider.Err(), $"Can't update {"Mechanics.GearNumerators"}!");
+                VCTracer.Trace(SLBTraceLevelProvider.Err(), $"Can't update {VMxMechanicsViewletDefinitions.OASymbolNameMechanicsGearNumerators}!");
                 return false;
             }
 
@@ -481,13 +481,13 @@ namespace Siemens.VirtualPlatform.Middleware.VMxMechanicsViewlet
 
             if (data == null)
             {
-                VCTracer.Trace(SLBTraceLevelProvider.Err(), $"Invaild data of {"Mechanics.GearDenominators"}!");
+                VCTracer.Trace(SLBTraceLevelProvider.Err(), $"Invaild data of {VMxMechanicsViewletDefinitions.OASymbolNameMechanicsGearDenominators}!");
                 return false;
             }
 
             if (!this._oaStation.SetArrayValue<int>(this._idMechanicsGearDenominators, data))
             {
-                VCTracer.Trace(SLBTraceLevelProvider.Err(), $"Can't update {"Mechanics.GearDenominators"}!");
+                VCTracer.Trace(SLBTraceLevelProvider.Err(), $"Can't update {VMxMechanicsViewletDefinitions.OASymbolNameMechanicsGearDenominators}!");
                 return false;
             }
 
@@ -511,13 +511,13 @@ namespace Siemens.VirtualPlatform.Middleware.VMxMechanicsViewlet
 
             if (data == null)
             {
-                VCTracer.Trace(SLBTraceLevelProvider.Err(), $"Invaild data of {"Mechanics.LeadscrewPitches"}!");
+                VCTracer.Trace(SLBTraceLevelProvider.Err(), $"Invaild data of {VMxMechanicsViewletDefinitions.OASymbolNameMechanicsLeadscrewPitches}!");
                 return false;
             }
 
             if (!this._oaStation.SetArrayValue<double>(this._idMechanicsLeadscrewPitches, data))
             {
-                VCTracer.Trace(SLBTraceLevelProvider.Err(), $"Can't update {"Mechanics.LeadscrewPitches"}!");
+                VCTracer.Trace(SLBTraceLevelProvider.Err(), $"Can't update {VMxMechanicsViewletDefinitions.OASymbolNameMechanicsLeadscrewPitches}!");
                 return false;
             }
 
@@ -539,13 +539,13 @@ namespace Siemens.VirtualPlatform.Middleware.VMxMechanicsViewlet
 
             if (data == null)
             {
-                VCTracer.Trace(SLBTraceLevelProvider.Err(), $"Invaild data of {"Mechanics.DirectionInversions"}!");
+                VCTracer.Trace(SLBTraceLevelProvider.Err(), $"Invaild data of {VMxMechanicsViewletDefinitions.OASymbolNameMechanicsDirectionInversions}!");
                 return false;
             }
 
             if (!this._oaStation.SetArrayValue<int>(this._idMechanicsDirectionInversions, data))
             {
-                VCTracer.Trace(SLBTraceLevelProvider.Err(), $"Can't update {"Mechanics.DirectionInversions"}!");
+                VCTracer.Trace(SLBTraceLevelProvider.Err(), $"Can't update {VMxMechanicsViewletDefinitions.OASymbolNameMechanicsDirectionInversions}!");
                 return false;
             }
 
@@ -569,13 +569,13 @@ namespace Siemens.VirtualPlatform.Middleware.VMxMechanicsViewlet
 
             if (data == null)
             {
-                VCTracer.Trace(SLBTraceLevelProvider.Err(), $"Invaild data of {"DRV.ServoBrakeStates"}!");
+                VCTracer.Trace(SLBTraceLevelProvider.Err(), $"Invaild data of {VMxMechanicsViewletDefinitions.OASymbolNameServoBrakeStates}!");
                 return false;
             }
 
             if (!this._oaStation.SetArrayValue<int>(this._idServoBrakeStates, data))
             {
-                VCTracer.Trace(SLBTraceLevelProvider.Err(), $"Can't update {"DRV.ServoBrakeStates"}!");
+                VCTracer.Trace(SLBTraceLevelProvider.Err(), $"Can't update {VMxMechanicsViewletDefinitions.OASymbolNameServoBrakeStates}!");
                 return false;
             }
 
