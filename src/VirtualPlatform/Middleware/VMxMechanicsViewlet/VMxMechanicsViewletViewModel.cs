@@ -568,7 +568,7 @@ namespace Siemens.VirtualPlatform.Middleware.VMxMechanicsViewlet
                     {
                         switch (textBoxValue.ColumnFieldName)
                         {
-                            case "PowerShiftNumerator":
+                            case VMxMechanicsViewletDefinitions.NumeratorFieldName:
                                 // Parsing uses the current culture. A text such as "1.5" is not an
                                 // integer, so it takes the error branch.
                                 if (Int32.TryParse(textBoxValue.TextContent, out int axisGearNumerator))
@@ -601,7 +601,7 @@ namespace Siemens.VirtualPlatform.Middleware.VMxMechanicsViewlet
                                     ChangedByUser = true;
                                 }
                                 return;
-                            case "PowerShiftDenominator":
+                            case VMxMechanicsViewletDefinitions.DenominatorFieldName:
                                 if (Int32.TryParse(textBoxValue.TextContent, out int axisGearDenominator))
                                 {
                                     if (_mechanicsGearDenominators[row] == axisGearDenominator)
@@ -623,7 +623,7 @@ namespace Siemens.VirtualPlatform.Middleware.VMxMechanicsViewlet
                                     ChangedByUser = true;
                                 }
                                 return;
-                            case "SpindlePitch":
+                            case VMxMechanicsViewletDefinitions.SpindlePitchFieldName:
                                 // The text is parsed with the current culture. Load formats the
                                 // pitch with ToString in the same culture, so an untouched value
                                 // parses back to the same number. The comparison below is exact
@@ -689,23 +689,23 @@ namespace Siemens.VirtualPlatform.Middleware.VMxMechanicsViewlet
                     {
                         switch (rowItem.ColumnFieldName)
                         {
-                            case "AxisType":
+                            case VMxMechanicsViewletDefinitions.AxisTypeFieldName:
                                 SelectDropDownListIndex = new SCListViewDropDownListElementIndexInfo(rowData, rowItem.ColumnFieldName, rowData.AxisTypeIndex);
                                 break;
-                            case "DirectionInversion":
+                            case VMxMechanicsViewletDefinitions.DirectionInversionFieldName:
                                 SelectDropDownListIndex = new SCListViewDropDownListElementIndexInfo(rowData, rowItem.ColumnFieldName, rowData.DirectionInversionIndex);
                                 break;
-                            case "ServoBrakeStates":
+                            case VMxMechanicsViewletDefinitions.ServoBrakeStatesFieldName:
                                 SelectDropDownListIndex = new SCListViewDropDownListElementIndexInfo(rowData, rowItem.ColumnFieldName, rowData.ServoBrakeStatesIndex);
                                 break;
-                            case "PowerShiftNumerator":
-                                ContentTextBox = new SCListViewTextBoxContentInfo(rowData, "PowerShiftNumerator", rowData.PowerShiftNumerator.ToString(), false);
+                            case VMxMechanicsViewletDefinitions.NumeratorFieldName:
+                                ContentTextBox = new SCListViewTextBoxContentInfo(rowData, VMxMechanicsViewletDefinitions.NumeratorFieldName, rowData.PowerShiftNumerator.ToString(), false);
                                 break;
-                            case "PowerShiftDenominator":
-                                ContentTextBox = new SCListViewTextBoxContentInfo(rowData, "PowerShiftDenominator", rowData.PowerShiftDenominator.ToString(), false);
+                            case VMxMechanicsViewletDefinitions.DenominatorFieldName:
+                                ContentTextBox = new SCListViewTextBoxContentInfo(rowData, VMxMechanicsViewletDefinitions.DenominatorFieldName, rowData.PowerShiftDenominator.ToString(), false);
                                 break;
-                            case "SpindlePitch":
-                                ContentTextBox = new SCListViewTextBoxContentInfo(rowData, "SpindlePitch", rowData.SpindlePitch.ToString(), false);
+                            case VMxMechanicsViewletDefinitions.SpindlePitchFieldName:
+                                ContentTextBox = new SCListViewTextBoxContentInfo(rowData, VMxMechanicsViewletDefinitions.SpindlePitchFieldName, rowData.SpindlePitch.ToString(), false);
                                 break;
                             default:
                                 VCTracer.Trace(SLBTraceLevelProvider.Err(), "Unkown Column name of the list view!");
@@ -736,7 +736,7 @@ namespace Siemens.VirtualPlatform.Middleware.VMxMechanicsViewlet
                 {
                     switch (columnName)
                     {
-                        case "AxisType":
+                        case VMxMechanicsViewletDefinitions.AxisTypeFieldName:
                             // A column is written only when its edit list holds exactly one entry
                             // per servo. A list can fall short when a row was skipped for having
                             // no name, or when the control returned a shorter array for that
@@ -756,7 +756,7 @@ namespace Siemens.VirtualPlatform.Middleware.VMxMechanicsViewlet
                                 return;
                             }
                             break;
-                        case "DirectionInversion":
+                        case VMxMechanicsViewletDefinitions.DirectionInversionFieldName:
                             if (_listMechanicsDirectionInversions.Count == 0 || _listMechanicsDirectionInversions.Count != _numberOfServos)
                             {
                                 VCTracer.Trace(SLBTraceLevelProvider.Err(), "invalid list of Mechanics Direction Inversions to write!");
@@ -768,7 +768,7 @@ namespace Siemens.VirtualPlatform.Middleware.VMxMechanicsViewlet
                                 return;
                             }
                             break;
-                        case "ServoBrakeStates":
+                        case VMxMechanicsViewletDefinitions.ServoBrakeStatesFieldName:
                             if (_listServoBrakeStates.Count == 0 || _listServoBrakeStates.Count != _numberOfServos)
                             {
                                 VCTracer.Trace(SLBTraceLevelProvider.Err(), "invalid list of servo brake states to write!");
@@ -780,7 +780,7 @@ namespace Siemens.VirtualPlatform.Middleware.VMxMechanicsViewlet
                                 return;
                             }
                             break;
-                        case "PowerShiftNumerator":
+                        case VMxMechanicsViewletDefinitions.NumeratorFieldName:
                             if (_listMechanicsGearNumerators.Count == 0 || _listMechanicsGearNumerators.Count != _numberOfServos)
                             {
                                 VCTracer.Trace(SLBTraceLevelProvider.Err(), "invalid list of Mechanics Gear Numerators to write!");
@@ -792,7 +792,7 @@ namespace Siemens.VirtualPlatform.Middleware.VMxMechanicsViewlet
                                 return;
                             }
                             break;
-                        case "PowerShiftDenominator":
+                        case VMxMechanicsViewletDefinitions.DenominatorFieldName:
                             if (_listMechanicsGearDenominators.Count == 0 || _listMechanicsGearDenominators.Count != _numberOfServos)
                             {
                                 VCTracer.Trace(SLBTraceLevelProvider.Err(), "invalid list of Mechanics Gear Denominators to write!");
@@ -804,7 +804,7 @@ namespace Siemens.VirtualPlatform.Middleware.VMxMechanicsViewlet
                                 return;
                             }
                             break;
-                        case "SpindlePitch":
+                        case VMxMechanicsViewletDefinitions.SpindlePitchFieldName:
                             if (_listMechanicsLeadscrewPitches.Count == 0 || _listMechanicsLeadscrewPitches.Count != _numberOfServos)
                             {
                                 VCTracer.Trace(SLBTraceLevelProvider.Err(), "invalid list of Mechanics Leadscrew Pitches to write!");
@@ -914,7 +914,7 @@ namespace Siemens.VirtualPlatform.Middleware.VMxMechanicsViewlet
                     {
                         switch (newDropDownList.ColumnFieldName)
                         {
-                            case "AxisType":
+                            case VMxMechanicsViewletDefinitions.AxisTypeFieldName:
                                 // The combo box index is zero based while the control stores axis
                                 // types from 1, so index 0 is stored as 1. This mirrors the load
                                 // step, which subtracts 1. If the chosen value equals the value
@@ -934,7 +934,7 @@ namespace Siemens.VirtualPlatform.Middleware.VMxMechanicsViewlet
                                 }
                                 VCTracer.Trace(SLBTraceLevelProvider.T1(), $"The value of {newDropDownList.ColumnFieldName} in row {row.ToString()} was changed!");
                                 return;
-                            case "DirectionInversion":
+                            case VMxMechanicsViewletDefinitions.DirectionInversionFieldName:
                                 // Direction inversion is not shifted: the combo box index is the
                                 // stored value itself, which matches how the load step uses the
                                 // raw value as the index.
@@ -951,7 +951,7 @@ namespace Siemens.VirtualPlatform.Middleware.VMxMechanicsViewlet
                                 }
                                 VCTracer.Trace(SLBTraceLevelProvider.T1(), $"The value of {newDropDownList.ColumnFieldName} in row {row.ToString()} was changed!");
                                 return;
-                            case "ServoBrakeStates":
+                            case VMxMechanicsViewletDefinitions.ServoBrakeStatesFieldName:
                                 // Brake states use the same plus-one mapping as axis types: combo
                                 // box index 2 is stored as 3.
                                 if (_servoBrakeStates[row] == (newDropDownList.DropDownIndex + 1))
