@@ -37,7 +37,7 @@ namespace Siemens.VirtualPlatform.Middleware.VMxMechanicsViewlet
 
         private static double ServoSelectionColumnAbsoluteMinWidth
         {
-            get => 150;
+            get => VMxMechanicsViewletSizeDefinitions.ServoSelectionColumnWidthAll;
         }
         private static double AxisTypeColumnAbsoluteMinWidth
         {
@@ -48,21 +48,21 @@ namespace Siemens.VirtualPlatform.Middleware.VMxMechanicsViewlet
                 switch (GetCurrentCultureName())
                 {
                     case "en-US":
-                        return 135;
+                        return VMxMechanicsViewletSizeDefinitions.AxisTypeColumnWidthEnglish;
                     case "de-DE":
-                        return 155;
+                        return VMxMechanicsViewletSizeDefinitions.AxisTypeColumnWidthGerman;
                     case "es-ES":
-                        return 145;
+                        return VMxMechanicsViewletSizeDefinitions.AxisTypeColumnWidthSpanish;
                     case "fr-FR":
-                        return 200;
+                        return VMxMechanicsViewletSizeDefinitions.AxisTypeColumnWidthFrench;
                     case "it-IT":
-                        return 175;
+                        return VMxMechanicsViewletSizeDefinitions.AxisTypeColumnWidthItalian;
                     case "zh-CN":
-                        return 120;
+                        return VMxMechanicsViewletSizeDefinitions.AxisTypeColumnWidthChinese;
                     // Unlisted cultures, and the empty name returned when the helper is missing,
                     // get 200, the same fallback used by every width table here.
                     default:
-                        return 200;
+                        return VMxMechanicsViewletSizeDefinitions.AxisTypeColumnWidthDefault;
                 }
             }
         }
@@ -73,19 +73,19 @@ namespace Siemens.VirtualPlatform.Middleware.VMxMechanicsViewlet
                 switch (GetCurrentCultureName())
                 {
                     case "en-US":
-                        return 155;
+                        return VMxMechanicsViewletSizeDefinitions.NumeratorColumnWidthEnglish;
                     case "de-DE":
-                        return 135;
+                        return VMxMechanicsViewletSizeDefinitions.NumeratorColumnWidthGerman;
                     case "es-ES":
-                        return 210;
+                        return VMxMechanicsViewletSizeDefinitions.NumeratorColumnWidthSpanish;
                     case "fr-FR":
-                        return 235;
+                        return VMxMechanicsViewletSizeDefinitions.NumeratorColumnWidthFrench;
                     case "it-IT":
-                        return 200;
+                        return VMxMechanicsViewletSizeDefinitions.NumeratorColumnWidthItalian;
                     case "zh-CN":
-                        return 110;
+                        return VMxMechanicsViewletSizeDefinitions.NumeratorColumnWidthChinese;
                     default:
-                        return 200;
+                        return VMxMechanicsViewletSizeDefinitions.NumeratorColumnWidthDefault;
                 }
             }
         }
@@ -96,19 +96,19 @@ namespace Siemens.VirtualPlatform.Middleware.VMxMechanicsViewlet
                 switch (GetCurrentCultureName())
                 {
                     case "en-US":
-                        return 155;
+                        return VMxMechanicsViewletSizeDefinitions.DenominatorColumnWidthEnglish;
                     case "de-DE":
-                        return 135;
+                        return VMxMechanicsViewletSizeDefinitions.DenominatorColumnWidthGerman;
                     case "es-ES":
-                        return 210;
+                        return VMxMechanicsViewletSizeDefinitions.DenominatorColumnWidthSpanish;
                     case "fr-FR":
-                        return 250;
+                        return VMxMechanicsViewletSizeDefinitions.DenominatorColumnWidthFrench;
                     case "it-IT":
-                        return 215;
+                        return VMxMechanicsViewletSizeDefinitions.DenominatorColumnWidthItalian;
                     case "zh-CN":
-                        return 110;
+                        return VMxMechanicsViewletSizeDefinitions.DenominatorColumnWidthChinese;
                     default:
-                        return 200;
+                        return VMxMechanicsViewletSizeDefinitions.DenominatorColumnWidthDefault;
                 }
             }
         }
@@ -119,19 +119,19 @@ namespace Siemens.VirtualPlatform.Middleware.VMxMechanicsViewlet
                 switch (GetCurrentCultureName())
                 {
                     case "en-US":
-                        return 150;
+                        return VMxMechanicsViewletSizeDefinitions.SpindlePitchColumnWidthEnglish;
                     case "de-DE":
-                        return 160;
+                        return VMxMechanicsViewletSizeDefinitions.SpindlePitchColumnWidthGerman;
                     case "es-ES":
-                        return 155;
+                        return VMxMechanicsViewletSizeDefinitions.SpindlePitchColumnWidthSpanish;
                     case "fr-FR":
-                        return 235;
+                        return VMxMechanicsViewletSizeDefinitions.SpindlePitchColumnWidthFrench;
                     case "it-IT":
-                        return 200;
+                        return VMxMechanicsViewletSizeDefinitions.SpindlePitchColumnWidthItalian;
                     case "zh-CN":
-                        return 125;
+                        return VMxMechanicsViewletSizeDefinitions.SpindlePitchColumnWidthChinese;
                     default:
-                        return 200;
+                        return VMxMechanicsViewletSizeDefinitions.SpindlePitchColumnWidthDefault;
                 }
             }
         }
@@ -142,21 +142,21 @@ namespace Siemens.VirtualPlatform.Middleware.VMxMechanicsViewlet
                 switch (GetCurrentCultureName())
                 {
                     case "en-US":
-                        return 120;
+                        return VMxMechanicsViewletSizeDefinitions.DirectionInversionColumnWidthEnglish;
                     case "de-DE":
-                        return 160;
+                        return VMxMechanicsViewletSizeDefinitions.DirectionInversionColumnWidthGerman;
                     case "es-ES":
-                        return 135;
+                        return VMxMechanicsViewletSizeDefinitions.DirectionInversionColumnWidthSpanish;
                     case "fr-FR":
-                        return 120;
+                        return VMxMechanicsViewletSizeDefinitions.DirectionInversionColumnWidthFrench;
                     case "it-IT":
-                        return 170;
+                        return VMxMechanicsViewletSizeDefinitions.DirectionInversionColumnWidthItalian;
                     case "zh-CN":
                         // The zh-CN minimum here is far below the others, so the column may clip
                         // if its header text changes.
-                        return 55;
+                        return VMxMechanicsViewletSizeDefinitions.DirectionInversionColumnWidthChinese;
                     default:
-                        return 200;
+                        return VMxMechanicsViewletSizeDefinitions.DirectionInversionColumnWidthDefault;
                 }
             }
         }
@@ -167,19 +167,19 @@ namespace Siemens.VirtualPlatform.Middleware.VMxMechanicsViewlet
                 switch (GetCurrentCultureName())
                 {
                     case "en-US":
-                        return 185;
+                        return VMxMechanicsViewletSizeDefinitions.ServoBrakeStatesColumnWidthEnglish;
                     case "de-DE":
-                        return 220;
+                        return VMxMechanicsViewletSizeDefinitions.ServoBrakeStatesColumnWidthGerman;
                     case "es-ES":
-                        return 290;
+                        return VMxMechanicsViewletSizeDefinitions.ServoBrakeStatesColumnWidthSpanish;
                     case "fr-FR":
-                        return 215;
+                        return VMxMechanicsViewletSizeDefinitions.ServoBrakeStatesColumnWidthFrench;
                     case "it-IT":
-                        return 180;
+                        return VMxMechanicsViewletSizeDefinitions.ServoBrakeStatesColumnWidthItalian;
                     case "zh-CN":
-                        return 165;
+                        return VMxMechanicsViewletSizeDefinitions.ServoBrakeStatesColumnWidthChinese;
                     default:
-                        return 200;
+                        return VMxMechanicsViewletSizeDefinitions.ServoBrakeStatesColumnWidthDefault;
                 }
             }
         }
