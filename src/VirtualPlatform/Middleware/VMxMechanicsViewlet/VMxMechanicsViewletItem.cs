@@ -14,13 +14,13 @@ namespace Siemens.VirtualPlatform.Middleware.VMxMechanicsViewlet
         /// The three gear and pitch values are kept as raw strings, with no parsing or range check.
         /// The three index arguments are positions into the option lists of their columns.
         /// </summary>
-        public VMxMechanicsViewletItem(string servoName, int mechanicsAxisTypeIndex, string mechanicsGearNumerator, string mechanicsGearDenominator, string mechianicsLeadscrewPitche, int mechanicsDirectionInversionIndex, int servoBrakeStatesIndex)
+        public VMxMechanicsViewletItem(string servoName, int mechanicsAxisTypeIndex, string mechanicsGearNumerator, string mechanicsGearDenominator, string mechanicsLeadscrewPitch, int mechanicsDirectionInversionIndex, int servoBrakeStatesIndex)
         {
             ServoName = servoName;
             AxisTypeIndex = mechanicsAxisTypeIndex;
             PowerShiftNumerator = mechanicsGearNumerator;
             PowerShiftDenominator = mechanicsGearDenominator;
-            SpindlePitch = mechianicsLeadscrewPitche;
+            SpindlePitch = mechanicsLeadscrewPitch;
             DirectionInversionIndex = mechanicsDirectionInversionIndex;
             ServoBrakeStatesIndex = servoBrakeStatesIndex;
         }
